@@ -16,13 +16,16 @@ public class UIManager : MonoBehaviour
     // --------------------------------
     // UNITY
     // --------------------------------
-    void Start()
+    void OnEnable()
     {
         // Static events hold this handler until OnDisable removes it, so each subscription here
         // needs that matching removal.
         GameManager.GameStateChangedEvent += OnGameStateChangedEvent;
         ScoreManager.ScoreChangedEvent += OnScoreChangedEvent;
+    }
 
+    void Start()
+    {
         // Starts on the running panel without waiting for a state event.
         SetUIRunning();
     }

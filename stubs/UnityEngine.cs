@@ -56,13 +56,14 @@ public class GameObject
         activeSelf = value;
     }
 
-    // Adds the component and runs its Awake.
+    // Adds the component and runs its Awake, then its OnEnable.
     public T AddComponent<T>() where T : Component, new()
     {
         T component = new T();
         component.gameObject = this;
         components.Add(component);
         Call(component, "Awake", null);
+        Call(component, "OnEnable", null);
         return component;
     }
 

@@ -78,7 +78,7 @@ public class GameTests
     }
 
     [Fact]
-    public void HudShowsOnePanelPerStateUntilDisabled()
+    public void HudShowsOnePanelPerStateOnlyWhileEnabled()
     {
         Program.Launch();
         Send("Loader", "LoadScene", "Game");
@@ -93,6 +93,10 @@ public class GameTests
         Send("Score", "AddScore", "5");
         Assert.Equal(new[] { false, false, true }, Panels());
         Assert.Null(Label("ScoreText"));
+
+        Send("HUD", "OnEnable");
+        Send("Score", "AddScore", "1");
+        Assert.Equal("Score: 6", Label("ScoreText"));
     }
 
     [Fact]
