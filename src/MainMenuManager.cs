@@ -61,8 +61,8 @@ public class MainMenuManager : MonoBehaviour
         int total = GameSettings.instance.playerConfigs.Count;
 
         // Wraps forward: the last index returns to 0, e.g. with 4 configs, 3 goes to 0.
-        int prevIndex = (index < total - 1) ? index + 1 : 0;
-        GameSettings.instance.SetPlayerConfig(prevIndex);
+        int nextIndex = (index < total - 1) ? index + 1 : 0;
+        GameSettings.instance.SetPlayerConfig(nextIndex);
 
         UpdatePlayerTitle();
     }
@@ -99,8 +99,8 @@ public class MainMenuManager : MonoBehaviour
         int index = GameSettings.instance.levelConfigIndex;
         int total = GameSettings.instance.levelConfigs.Count;
 
-        int prevIndex = (index < total - 1) ? index + 1 : 0;
-        GameSettings.instance.SetLevelConfig(prevIndex);
+        int nextIndex = (index < total - 1) ? index + 1 : 0;
+        GameSettings.instance.SetLevelConfig(nextIndex);
 
         UpdateLevelTitle();
     }
